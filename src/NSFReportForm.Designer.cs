@@ -1,0 +1,618 @@
+namespace Install
+{
+    partial class NSFReportForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NSFReportForm));
+            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.lblMess = new System.Windows.Forms.TextBox();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.rdVersion3 = new System.Windows.Forms.RadioButton();
+            this.rdVersion2 = new System.Windows.Forms.RadioButton();
+            this.lnkLogs = new System.Windows.Forms.LinkLabel();
+            this.lnkOpen = new System.Windows.Forms.LinkLabel();
+            this.grpVCF = new System.Windows.Forms.GroupBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.rdMultiple = new System.Windows.Forms.RadioButton();
+            this.rdSingle = new System.Windows.Forms.RadioButton();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.btnUploadNow = new System.Windows.Forms.Button();
+            this.pnlErrorLogs = new System.Windows.Forms.Panel();
+            this.lblLogs = new System.Windows.Forms.LinkLabel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.pnlBrowse = new System.Windows.Forms.Panel();
+            this.txtOutput = new System.Windows.Forms.Label();
+            this.btnBrowseOutput = new System.Windows.Forms.Button();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.lblBrowse = new System.Windows.Forms.Label();
+            this.pbMarquee = new System.Windows.Forms.ProgressBar();
+            this.btnConvert = new System.Windows.Forms.Button();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.btnHelp = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnBack = new System.Windows.Forms.Button();
+            this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileDialog2 = new System.Windows.Forms.SaveFileDialog();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripActivateFeature = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutUsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.panel4 = new System.Windows.Forms.Panel();
+            this.label3 = new System.Windows.Forms.Label();
+            this.pictureBox3 = new System.Windows.Forms.PictureBox();
+            this.panel2.SuspendLayout();
+            this.grpVCF.SuspendLayout();
+            this.panel3.SuspendLayout();
+            this.pnlErrorLogs.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            this.pnlBrowse.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.panel1.SuspendLayout();
+            this.menuStrip1.SuspendLayout();
+            this.panel4.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // listBox1
+            // 
+            this.listBox1.Font = new System.Drawing.Font("Verdana", 10F);
+            this.listBox1.FormattingEnabled = true;
+            this.listBox1.ItemHeight = 16;
+            this.listBox1.Location = new System.Drawing.Point(12, 96);
+            this.listBox1.Name = "listBox1";
+            this.listBox1.Size = new System.Drawing.Size(659, 180);
+            this.listBox1.TabIndex = 0;
+            // 
+            // lblMess
+            // 
+            this.lblMess.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.lblMess.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.lblMess.Font = new System.Drawing.Font("Segoe UI Semibold", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMess.ForeColor = System.Drawing.Color.Navy;
+            this.lblMess.Location = new System.Drawing.Point(6, 353);
+            this.lblMess.Name = "lblMess";
+            this.lblMess.ReadOnly = true;
+            this.lblMess.Size = new System.Drawing.Size(656, 22);
+            this.lblMess.TabIndex = 10001;
+            this.lblMess.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.listBox1);
+            this.panel2.Controls.Add(this.rdVersion3);
+            this.panel2.Controls.Add(this.rdVersion2);
+            this.panel2.Controls.Add(this.lnkLogs);
+            this.panel2.Controls.Add(this.lnkOpen);
+            this.panel2.Controls.Add(this.grpVCF);
+            this.panel2.Controls.Add(this.lblMess);
+            this.panel2.Location = new System.Drawing.Point(0, 68);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(678, 313);
+            this.panel2.TabIndex = 2;
+            // 
+            // rdVersion3
+            // 
+            this.rdVersion3.AutoSize = true;
+            this.rdVersion3.Checked = true;
+            this.rdVersion3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdVersion3.ForeColor = System.Drawing.Color.Black;
+            this.rdVersion3.Location = new System.Drawing.Point(196, 68);
+            this.rdVersion3.Name = "rdVersion3";
+            this.rdVersion3.Size = new System.Drawing.Size(128, 17);
+            this.rdVersion3.TabIndex = 10017;
+            this.rdVersion3.TabStop = true;
+            this.rdVersion3.Text = "v-card version 3.0";
+            this.rdVersion3.UseVisualStyleBackColor = true;
+            // 
+            // rdVersion2
+            // 
+            this.rdVersion2.AutoSize = true;
+            this.rdVersion2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdVersion2.ForeColor = System.Drawing.Color.Black;
+            this.rdVersion2.Location = new System.Drawing.Point(350, 68);
+            this.rdVersion2.Name = "rdVersion2";
+            this.rdVersion2.Size = new System.Drawing.Size(128, 17);
+            this.rdVersion2.TabIndex = 10016;
+            this.rdVersion2.Text = "v-card version 2.1";
+            this.rdVersion2.UseVisualStyleBackColor = true;
+            // 
+            // lnkLogs
+            // 
+            this.lnkLogs.AutoSize = true;
+            this.lnkLogs.Font = new System.Drawing.Font("Verdana", 10.25F);
+            this.lnkLogs.LinkColor = System.Drawing.Color.Olive;
+            this.lnkLogs.Location = new System.Drawing.Point(421, 288);
+            this.lnkLogs.Name = "lnkLogs";
+            this.lnkLogs.Size = new System.Drawing.Size(241, 17);
+            this.lnkLogs.TabIndex = 10015;
+            this.lnkLogs.TabStop = true;
+            this.lnkLogs.Text = "Click here to save Exported Logs";
+            this.lnkLogs.Visible = false;
+            this.lnkLogs.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            // 
+            // lnkOpen
+            // 
+            this.lnkOpen.AutoSize = true;
+            this.lnkOpen.Font = new System.Drawing.Font("Verdana", 10.25F);
+            this.lnkOpen.LinkColor = System.Drawing.Color.Olive;
+            this.lnkOpen.Location = new System.Drawing.Point(10, 288);
+            this.lnkOpen.Name = "lnkOpen";
+            this.lnkOpen.Size = new System.Drawing.Size(395, 17);
+            this.lnkOpen.TabIndex = 10014;
+            this.lnkOpen.TabStop = true;
+            this.lnkOpen.Text = "Click here to open output location to view file exported";
+            this.lnkOpen.Visible = false;
+            this.lnkOpen.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkOpen_LinkClicked);
+            // 
+            // grpVCF
+            // 
+            this.grpVCF.Controls.Add(this.label2);
+            this.grpVCF.Controls.Add(this.rdMultiple);
+            this.grpVCF.Controls.Add(this.rdSingle);
+            this.grpVCF.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+            this.grpVCF.Location = new System.Drawing.Point(11, 9);
+            this.grpVCF.Name = "grpVCF";
+            this.grpVCF.Size = new System.Drawing.Size(660, 52);
+            this.grpVCF.TabIndex = 10013;
+            this.grpVCF.TabStop = false;
+            this.grpVCF.Text = "VCF Type";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.label2.Location = new System.Drawing.Point(369, 31);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(243, 15);
+            this.label2.TabIndex = 2;
+            this.label2.Text = "(one file will be created for each file)";
+            // 
+            // rdMultiple
+            // 
+            this.rdMultiple.AutoSize = true;
+            this.rdMultiple.Checked = true;
+            this.rdMultiple.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdMultiple.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.rdMultiple.Location = new System.Drawing.Point(75, 16);
+            this.rdMultiple.Name = "rdMultiple";
+            this.rdMultiple.Size = new System.Drawing.Size(195, 19);
+            this.rdMultiple.TabIndex = 1;
+            this.rdMultiple.TabStop = true;
+            this.rdMultiple.Text = "Multiple VCard Files (*.vcf)";
+            this.rdMultiple.UseVisualStyleBackColor = true;
+            // 
+            // rdSingle
+            // 
+            this.rdSingle.AutoSize = true;
+            this.rdSingle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdSingle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.rdSingle.Location = new System.Drawing.Point(339, 9);
+            this.rdSingle.Name = "rdSingle";
+            this.rdSingle.Size = new System.Drawing.Size(302, 19);
+            this.rdSingle.TabIndex = 0;
+            this.rdSingle.Text = "Single VCard File Having all contacts (*.vcf)";
+            this.rdSingle.UseVisualStyleBackColor = true;
+            // 
+            // panel3
+            // 
+            this.panel3.BackColor = System.Drawing.Color.Transparent;
+            this.panel3.Controls.Add(this.btnUploadNow);
+            this.panel3.Controls.Add(this.pnlErrorLogs);
+            this.panel3.Controls.Add(this.pnlBrowse);
+            this.panel3.Controls.Add(this.pbMarquee);
+            this.panel3.Controls.Add(this.btnConvert);
+            this.panel3.Location = new System.Drawing.Point(9, 389);
+            this.panel3.Name = "panel3";
+            this.panel3.Size = new System.Drawing.Size(662, 180);
+            this.panel3.TabIndex = 3;
+            // 
+            // btnUploadNow
+            // 
+            this.btnUploadNow.BackColor = System.Drawing.Color.Transparent;
+            this.btnUploadNow.Enabled = false;
+            this.btnUploadNow.FlatAppearance.BorderColor = System.Drawing.SystemColors.ActiveBorder;
+            this.btnUploadNow.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnUploadNow.Image = ((System.Drawing.Image)(resources.GetObject("btnUploadNow.Image")));
+            this.btnUploadNow.Location = new System.Drawing.Point(36, 301);
+            this.btnUploadNow.Name = "btnUploadNow";
+            this.btnUploadNow.Size = new System.Drawing.Size(188, 27);
+            this.btnUploadNow.TabIndex = 10021;
+            this.btnUploadNow.Text = "Upload Now";
+            this.btnUploadNow.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnUploadNow.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnUploadNow.UseVisualStyleBackColor = false;
+            this.btnUploadNow.Click += new System.EventHandler(this.btnConvert_Click);
+            // 
+            // pnlErrorLogs
+            // 
+            this.pnlErrorLogs.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.pnlErrorLogs.Controls.Add(this.lblLogs);
+            this.pnlErrorLogs.Controls.Add(this.label1);
+            this.pnlErrorLogs.Controls.Add(this.pictureBox2);
+            this.pnlErrorLogs.Location = new System.Drawing.Point(11, 81);
+            this.pnlErrorLogs.Name = "pnlErrorLogs";
+            this.pnlErrorLogs.Size = new System.Drawing.Size(636, 51);
+            this.pnlErrorLogs.TabIndex = 10018;
+            this.pnlErrorLogs.Visible = false;
+            // 
+            // lblLogs
+            // 
+            this.lblLogs.AutoSize = true;
+            this.lblLogs.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblLogs.Location = new System.Drawing.Point(64, 30);
+            this.lblLogs.Name = "lblLogs";
+            this.lblLogs.Size = new System.Drawing.Size(81, 16);
+            this.lblLogs.TabIndex = 153;
+            this.lblLogs.TabStop = true;
+            this.lblLogs.Text = "linkLabel1";
+            this.lblLogs.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblLogs_LinkClicked);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.BackColor = System.Drawing.Color.Transparent;
+            this.label1.Font = new System.Drawing.Font("Georgia", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label1.Location = new System.Drawing.Point(58, 6);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(155, 14);
+            this.label1.TabIndex = 152;
+            this.label1.Text = "Error logs will be saved at";
+            // 
+            // pictureBox2
+            // 
+            this.pictureBox2.ErrorImage = null;
+            this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+            this.pictureBox2.InitialImage = null;
+            this.pictureBox2.Location = new System.Drawing.Point(6, 10);
+            this.pictureBox2.Name = "pictureBox2";
+            this.pictureBox2.Size = new System.Drawing.Size(36, 33);
+            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pictureBox2.TabIndex = 2;
+            this.pictureBox2.TabStop = false;
+            // 
+            // pnlBrowse
+            // 
+            this.pnlBrowse.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.pnlBrowse.Controls.Add(this.txtOutput);
+            this.pnlBrowse.Controls.Add(this.btnBrowseOutput);
+            this.pnlBrowse.Controls.Add(this.pictureBox1);
+            this.pnlBrowse.Controls.Add(this.lblBrowse);
+            this.pnlBrowse.Location = new System.Drawing.Point(11, 29);
+            this.pnlBrowse.Name = "pnlBrowse";
+            this.pnlBrowse.Size = new System.Drawing.Size(636, 46);
+            this.pnlBrowse.TabIndex = 10017;
+            // 
+            // txtOutput
+            // 
+            this.txtOutput.AutoSize = true;
+            this.txtOutput.BackColor = System.Drawing.Color.Transparent;
+            this.txtOutput.Font = new System.Drawing.Font("Georgia", 8F);
+            this.txtOutput.Location = new System.Drawing.Point(58, 23);
+            this.txtOutput.Name = "txtOutput";
+            this.txtOutput.Size = new System.Drawing.Size(0, 14);
+            this.txtOutput.TabIndex = 150;
+            // 
+            // btnBrowseOutput
+            // 
+            this.btnBrowseOutput.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnBrowseOutput.BackgroundImage")));
+            this.btnBrowseOutput.Image = ((System.Drawing.Image)(resources.GetObject("btnBrowseOutput.Image")));
+            this.btnBrowseOutput.Location = new System.Drawing.Point(506, 10);
+            this.btnBrowseOutput.Name = "btnBrowseOutput";
+            this.btnBrowseOutput.Size = new System.Drawing.Size(100, 27);
+            this.btnBrowseOutput.TabIndex = 149;
+            this.btnBrowseOutput.Text = "Browse";
+            this.btnBrowseOutput.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnBrowseOutput.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnBrowseOutput.UseVisualStyleBackColor = true;
+            this.btnBrowseOutput.Click += new System.EventHandler(this.btnBrowseOutput_Click_1);
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.ErrorImage = null;
+            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Location = new System.Drawing.Point(6, 11);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(32, 26);
+            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pictureBox1.TabIndex = 1;
+            this.pictureBox1.TabStop = false;
+            // 
+            // lblBrowse
+            // 
+            this.lblBrowse.AutoSize = true;
+            this.lblBrowse.BackColor = System.Drawing.Color.Transparent;
+            this.lblBrowse.Font = new System.Drawing.Font("Georgia", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblBrowse.Location = new System.Drawing.Point(58, 8);
+            this.lblBrowse.Name = "lblBrowse";
+            this.lblBrowse.Size = new System.Drawing.Size(176, 14);
+            this.lblBrowse.TabIndex = 60;
+            this.lblBrowse.Text = "Export of files will be saved at";
+            // 
+            // pbMarquee
+            // 
+            this.pbMarquee.BackColor = System.Drawing.Color.Black;
+            this.pbMarquee.Location = new System.Drawing.Point(11, 12);
+            this.pbMarquee.MarqueeAnimationSpeed = 1;
+            this.pbMarquee.Maximum = 1;
+            this.pbMarquee.Name = "pbMarquee";
+            this.pbMarquee.Size = new System.Drawing.Size(636, 8);
+            this.pbMarquee.Step = 1;
+            this.pbMarquee.TabIndex = 10016;
+            // 
+            // btnConvert
+            // 
+            this.btnConvert.BackColor = System.Drawing.Color.Transparent;
+            this.btnConvert.Enabled = false;
+            this.btnConvert.FlatAppearance.BorderColor = System.Drawing.SystemColors.ActiveBorder;
+            this.btnConvert.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnConvert.Image = ((System.Drawing.Image)(resources.GetObject("btnConvert.Image")));
+            this.btnConvert.Location = new System.Drawing.Point(209, 140);
+            this.btnConvert.Name = "btnConvert";
+            this.btnConvert.Size = new System.Drawing.Size(188, 27);
+            this.btnConvert.TabIndex = 10008;
+            this.btnConvert.Text = "Convert Now";
+            this.btnConvert.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnConvert.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnConvert.UseVisualStyleBackColor = false;
+            this.btnConvert.Click += new System.EventHandler(this.btnConvert_Click);
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.MidnightBlue;
+            this.panel1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("panel1.BackgroundImage")));
+            this.panel1.Controls.Add(this.btnHelp);
+            this.panel1.Controls.Add(this.btnCancel);
+            this.panel1.Controls.Add(this.btnBack);
+            this.panel1.Location = new System.Drawing.Point(0, 571);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(696, 41);
+            this.panel1.TabIndex = 10020;
+            // 
+            // btnHelp
+            // 
+            this.btnHelp.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnHelp.BackgroundImage")));
+            this.btnHelp.Image = ((System.Drawing.Image)(resources.GetObject("btnHelp.Image")));
+            this.btnHelp.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnHelp.Location = new System.Drawing.Point(575, 7);
+            this.btnHelp.Name = "btnHelp";
+            this.btnHelp.Size = new System.Drawing.Size(100, 27);
+            this.btnHelp.TabIndex = 10010;
+            this.btnHelp.Text = "Help";
+            this.btnHelp.UseVisualStyleBackColor = true;
+            this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnCancel.BackgroundImage")));
+            this.btnCancel.Image = ((System.Drawing.Image)(resources.GetObject("btnCancel.Image")));
+            this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnCancel.Location = new System.Drawing.Point(471, 7);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(100, 27);
+            this.btnCancel.TabIndex = 10009;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // btnBack
+            // 
+            this.btnBack.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btnBack.BackgroundImage")));
+            this.btnBack.Image = ((System.Drawing.Image)(resources.GetObject("btnBack.Image")));
+            this.btnBack.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnBack.Location = new System.Drawing.Point(366, 7);
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new System.Drawing.Size(100, 27);
+            this.btnBack.TabIndex = 10011;
+            this.btnBack.Text = "Back";
+            this.btnBack.UseVisualStyleBackColor = true;
+            this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
+            // 
+            // saveFileDialog1
+            // 
+            this.saveFileDialog1.Filter = "Text File (*.txt)|*.txt";
+            // 
+            // saveFileDialog2
+            // 
+            this.saveFileDialog2.Filter = "Text File (*.txt)|*.txt";
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
+            this.menuStrip1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("menuStrip1.BackgroundImage")));
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(685, 24);
+            this.menuStrip1.TabIndex = 37;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // fileToolStripMenuItem
+            // 
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aboutToolStripMenuItem,
+            this.exitToolStripMenuItem,
+            this.exportToolStripMenuItem,
+            this.toolStripActivateFeature,
+            this.aboutUsToolStripMenuItem});
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            this.fileToolStripMenuItem.Text = "File";
+            // 
+            // aboutToolStripMenuItem
+            // 
+            this.aboutToolStripMenuItem.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.aboutToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("aboutToolStripMenuItem.Image")));
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.aboutToolStripMenuItem.Text = "How it Works";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+            // 
+            // exitToolStripMenuItem
+            // 
+            this.exitToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exitToolStripMenuItem.Image")));
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.exitToolStripMenuItem.Text = "Pricing";
+            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+            // 
+            // exportToolStripMenuItem
+            // 
+            this.exportToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exportToolStripMenuItem.Image")));
+            this.exportToolStripMenuItem.Name = "exportToolStripMenuItem";
+            this.exportToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.exportToolStripMenuItem.Text = "Tech Support";
+            this.exportToolStripMenuItem.Click += new System.EventHandler(this.exportToolStripMenuItem_Click);
+            // 
+            // toolStripActivateFeature
+            // 
+            this.toolStripActivateFeature.Image = ((System.Drawing.Image)(resources.GetObject("toolStripActivateFeature.Image")));
+            this.toolStripActivateFeature.Name = "toolStripActivateFeature";
+            this.toolStripActivateFeature.Size = new System.Drawing.Size(159, 22);
+            this.toolStripActivateFeature.Text = "Activate License";
+            // 
+            // aboutUsToolStripMenuItem
+            // 
+            this.aboutUsToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("aboutUsToolStripMenuItem.Image")));
+            this.aboutUsToolStripMenuItem.Name = "aboutUsToolStripMenuItem";
+            this.aboutUsToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.aboutUsToolStripMenuItem.Text = "About Us";
+            this.aboutUsToolStripMenuItem.Click += new System.EventHandler(this.aboutUsToolStripMenuItem_Click);
+            // 
+            // panel4
+            // 
+            this.panel4.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            this.panel4.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("panel4.BackgroundImage")));
+            this.panel4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.panel4.Controls.Add(this.label3);
+            this.panel4.Controls.Add(this.pictureBox3);
+            this.panel4.ForeColor = System.Drawing.Color.White;
+            this.panel4.Location = new System.Drawing.Point(0, 24);
+            this.panel4.Name = "panel4";
+            this.panel4.Size = new System.Drawing.Size(708, 46);
+            this.panel4.TabIndex = 38;
+            // 
+            // label3
+            // 
+            this.label3.BackColor = System.Drawing.Color.Transparent;
+            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.label3.Location = new System.Drawing.Point(53, 11);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(608, 21);
+            this.label3.TabIndex = 2;
+            this.label3.Text = "Please select Desired vCard Option";
+            // 
+            // pictureBox3
+            // 
+            this.pictureBox3.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox3.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox3.Image")));
+            this.pictureBox3.Location = new System.Drawing.Point(12, 4);
+            this.pictureBox3.Name = "pictureBox3";
+            this.pictureBox3.Size = new System.Drawing.Size(33, 34);
+            this.pictureBox3.TabIndex = 1;
+            this.pictureBox3.TabStop = false;
+            // 
+            // NSFReportForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.ClientSize = new System.Drawing.Size(685, 611);
+            this.Controls.Add(this.panel4);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.menuStrip1);
+            this.Controls.Add(this.panel3);
+            this.Controls.Add(this.panel2);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.Name = "NSFReportForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "CyviNex Software";
+            this.Load += new System.EventHandler(this.ReportForm_Load);
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
+            this.grpVCF.ResumeLayout(false);
+            this.grpVCF.PerformLayout();
+            this.panel3.ResumeLayout(false);
+            this.pnlErrorLogs.ResumeLayout(false);
+            this.pnlErrorLogs.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            this.pnlBrowse.ResumeLayout(false);
+            this.pnlBrowse.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.panel1.ResumeLayout(false);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.panel4.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel panel3;
+        private System.Windows.Forms.Button btnBack;
+        private System.Windows.Forms.Button btnHelp;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnConvert;
+        private System.Windows.Forms.ProgressBar pbMarquee;
+        private System.Windows.Forms.TextBox lblMess;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private System.Windows.Forms.GroupBox grpVCF;
+        private System.Windows.Forms.RadioButton rdMultiple;
+        private System.Windows.Forms.RadioButton rdSingle;
+        private System.Windows.Forms.Label lblBrowse;
+        private System.Windows.Forms.LinkLabel lnkOpen;
+        private System.Windows.Forms.LinkLabel lnkLogs;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.Button btnBrowseOutput;
+        private System.Windows.Forms.Panel pnlErrorLogs;
+        private System.Windows.Forms.PictureBox pictureBox2;
+        private System.Windows.Forms.Panel pnlBrowse;
+        private System.Windows.Forms.Label txtOutput;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Button btnUploadNow;
+        private System.Windows.Forms.RadioButton rdVersion3;
+        private System.Windows.Forms.RadioButton rdVersion2;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.LinkLabel lblLogs;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripActivateFeature;
+        private System.Windows.Forms.ToolStripMenuItem aboutUsToolStripMenuItem;
+        private System.Windows.Forms.Panel panel4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.PictureBox pictureBox3;
+    }
+}
