@@ -654,7 +654,7 @@ namespace Install
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CImportPSTReportForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CImportMSGReportForm));
             this.lst = new System.Windows.Forms.ListBox();
             this.lblMess = new System.Windows.Forms.TextBox();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -959,7 +959,7 @@ namespace Install
             // 
             this.saveFileDialog2.Filter = "Text File (*.txt)|*.txt";
             // 
-            // CImportPSTReportForm
+            // CImportMSGReportForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -970,7 +970,7 @@ namespace Install
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
-            this.Name = "CImportPSTReportForm";
+            this.Name = "CImportMSGReportForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CyviNex Software";
             this.Load += new System.EventHandler(this.ReportForm_Load);

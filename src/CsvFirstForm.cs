@@ -9,7 +9,6 @@ namespace Install
     using System.Windows.Forms;
     using System.IO;
     using System.Threading;
-    using Thought.vCards;
    
     
 

@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Aspose.Email;
-using Aspose.Email.Storage.Pst;
 
 using Aspose.Email.Mapi;
 

@@ -37,6 +37,14 @@ namespace Install
         public static string appPath = string.Empty;
         public static string OutputPath = string.Empty;
         public static string sheetType = String.Empty;
+        public static string InputFileExt = string.Empty;
+        public static string TopFolder = string.Empty;
+        public static List<string> arrSelectedFilesVCards = new List<string>();
+        public static List<string> arrSelectedFilesVCardsExtra = new List<string>();
+        public static List<PST_NSF_Class> arrVCardsPSTFolder = new List<PST_NSF_Class>();
+        public static List<string> arrCsvColumns = new List<string>();
+        public static ContactExportForm objContactExportForm;
+        public static CImportSecondForm objCImportSecondForm;
 
         /// <summary>
         /// These collections are created once at startup and never reset here, so anything added to
@@ -49,6 +57,47 @@ namespace Install
         public static string filterText = string.Empty;
         public static string FormText = string.Empty;
         public static string vcfVersion = string.Empty;
+        /// <summary>
+        /// This setup is sold as a single license: Browse and Next stay off until one of
+        /// arrPurchasedLicense matches SeparateSetupCode.
+        /// </summary>
+        public static bool isSingleLicense = true;
+        public static string SeparateSetupCode = "VCW-CSV2VCF-SINGLE";
+        public static List<string> arrPurchasedLicense = new List<string>();
+        public static List<string> arrSuffix = new List<string>();
+        /// <summary>
+        /// Written beside the program by a successful activation only, one license per line.
+        /// </summary>
+        public static string licenseFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "activation.lic");
+
+        public static void activate_lic_arrayList()
+        {
+            arrPurchasedLicense.Clear();
+            if (System.IO.File.Exists(licenseFile))
+                foreach (string line in System.IO.File.ReadAllLines(licenseFile))
+                    if (line.Trim() != string.Empty)
+                        arrPurchasedLicense.Add(line.Trim());
+        }
+
+        /// <summary>
+        /// Keeps the part of each activated license after its last '-'.
+        /// </summary>
+        public static void set_suffix_arrayList()
+        {
+            arrSuffix.Clear();
+            foreach (string lic in arrPurchasedLicense)
+                arrSuffix.Add(lic.Substring(lic.LastIndexOf('-') + 1));
+        }
+
+        /// <summary>
+        /// The forms' own rule: invalid file name characters become '_', then everything outside
+        /// letters, digits, space and the '-' to '_' range is removed.
+        /// </summary>
+        public static string GetSafeFilename(string filename)
+        {
+            string sanFilename = string.Join("_", filename.Split(System.IO.Path.GetInvalidFileNameChars()));
+            return System.Text.RegularExpressions.Regex.Replace(sanFilename, @"[^0-9a-zA-Z-_ ]+", "");
+        }
         /// <summary>
         /// Set again on every Convert click from the Single radio button; the export thread reads
         /// it to choose between one combined file and one file per contact.
@@ -106,6 +155,9 @@ namespace Install
                 Program.objCsvSecondForm = objSecondForm;
 
                 Program.objExcelSecondForm = new ExcelSecondForm();
+
+                Program.objContactExportForm = new ContactExportForm();
+                Program.objCImportSecondForm = new CImportSecondForm();
 
                 // The form that runs here is a second new instance, not the one stored in
                 // objReportForm, so code that reaches objReportForm is working with a different
