@@ -342,6 +342,40 @@ namespace Install
             return csvData;
 
         }
+        /// <summary>
+        /// Reads the first worksheet: its first row gives the column names, as the CSV header
+        /// does, and every other row a DataRow. Failures yield the table read so far.
+        /// </summary>
+        private static DataTable GetDataTableFromExcelFile(string path)
+        {
+            DataTable excelData = new DataTable();
+            try
+            {
+                using (FileStream stream = File.Open(path, FileMode.Open, FileAccess.Read))
+                using (ExcelDataReader.IExcelDataReader reader = ExcelDataReader.ExcelReaderFactory.CreateReader(stream))
+                {
+                    if (!reader.Read())
+                        return excelData;
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        string column = Convert.ToString(reader.GetValue(i));
+                        excelData.Columns.Add(new DataColumn(column) { AllowDBNull = true });
+                        Program.arrCsvColumns.Add(column);
+                    }
+                    while (reader.Read())
+                    {
+                        DataRow dr = excelData.NewRow();
+                        for (int i = 0; i < reader.FieldCount && i < excelData.Columns.Count; i++)
+                            dr[i] = Convert.ToString(reader.GetValue(i));
+                        excelData.Rows.Add(dr);
+                    }
+                }
+            }
+            catch
+            { }
+            return excelData;
+        }
+
         private delegate void _loadData();
         private void loadData()
         {
@@ -362,7 +396,10 @@ namespace Install
                     Program.arrCsvColumns.Clear();
                     // This reads openFileDialog1.FileName, not inputFile. After a cancelled dialog
                     // it reloads whatever name the dialog still holds.
-                    Program.MyDataTable = GetDataTableFromCSVFile(openFileDialog1.FileName);
+                    if (Program.InputFileExt == "xlsx")
+                        Program.MyDataTable = GetDataTableFromExcelFile(openFileDialog1.FileName);
+                    else
+                        Program.MyDataTable = GetDataTableFromCSVFile(openFileDialog1.FileName);
                    
                     dataGridView2.DataSource = Program.MyDataTable;
 
