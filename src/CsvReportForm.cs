@@ -872,17 +872,16 @@ namespace Install
                     Aspose.Email.Mapi.MapiContactEventPropertySet evt = new MapiContactEventPropertySet();
                     try
                     {
-                        // A Birthday that was never mapped stays null, which passes this check,
-                        // and Convert.ToDateTime(null) gives DateTime.MinValue. A date that cannot
-                        // be parsed throws and only that date is skipped.
-                        if (obj.Birthday != string.Empty)
+                        // A Birthday that was never mapped or was empty stays unset. A date that
+                        // cannot be parsed throws and only that date is skipped.
+                        if (!string.IsNullOrEmpty(obj.Birthday))
                             evt.Birthday = Convert.ToDateTime(obj.Birthday);
                     }
                     catch { }
 
                     try
                     {
-                        if (obj.WeddingAnniversary != string.Empty)
+                        if (!string.IsNullOrEmpty(obj.WeddingAnniversary))
                             evt.WeddingAnniversary = Convert.ToDateTime(obj.WeddingAnniversary);
                     }
                     catch { }
