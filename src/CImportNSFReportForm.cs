@@ -703,7 +703,7 @@ namespace Install
                 #region Name Info
                 try
                 {
-                    docContact.ReplaceItemValue("Full Name", contact.NameInfo.DisplayName);
+                    docContact.ReplaceItemValue("FullName", contact.NameInfo.DisplayName);
 
                     // Name fallback, for example: DisplayName "Ann Lee" with empty given name and
                     // surname gives FirstName "Ann" and LastName "Lee". A single-word name leaves
