@@ -370,6 +370,7 @@ namespace Aspose.Email.Mapi
             string display = NameInfo.DisplayName ?? string.Join(" ", new[] { NameInfo.GivenName, NameInfo.Surname }.Where(n => !string.IsNullOrEmpty(n)));
             using (MsgKit.Contact msg = new MsgKit.Contact(new MsgKit.Sender(email ?? string.Empty, display), display, false, false))
             {
+                msg.AddProperty(MsgKit.PropertyTags.PR_DISPLAY_NAME_W, display, MsgKit.Enums.PropertyFlags.PROPATTR_READABLE | MsgKit.Enums.PropertyFlags.PROPATTR_WRITABLE);
                 msg.GivenName = NameInfo.GivenName;
                 msg.MiddleName = NameInfo.MiddleName;
                 msg.SurName = NameInfo.Surname;
@@ -384,7 +385,6 @@ namespace Aspose.Email.Mapi
                 msg.PersonalHomePage = PersonalInfo.PersonalHomePage;
                 msg.BodyText = PersonalInfo.Notes;
                 msg.MobileTelephoneNumber = Telephones.MobileTelephoneNumber;
-                msg.OfficeTelephoneNumber = Telephones.BusinessTelephoneNumber;
                 msg.Work = new MsgKit.ContactWork
                 {
                     Address = PhysicalAddresses.WorkAddress.Address,
@@ -397,6 +397,7 @@ namespace Aspose.Email.Mapi
                 msg.Business = new MsgKit.ContactBusiness
                 {
                     State = PhysicalAddresses.WorkAddress.StateOrProvince,
+                    TelephoneNumber = Telephones.BusinessTelephoneNumber,
                     FaxNumber = ElectronicAddresses.BusinessFax.FaxNumber,
                     HomePage = PersonalInfo.BusinessHomePage,
                 };
