@@ -96,6 +96,27 @@ namespace Install.Tests
                 throw new TimeoutException("No message \"" + expected + "\"; shown: " + string.Join(" | ", messages));
         }
 
+        /// <summary>
+        /// Pumps the UI thread until done holds.
+        /// </summary>
+        public static void PumpUntil(Func<bool> done, int seconds = 60)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException();
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The newest open form of type T.</summary>
+        public static T Open<T>() where T : Form
+        {
+            return OpenForms().OfType<T>().Last();
+        }
+
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "install-tests", Guid.NewGuid().ToString("N"));
