@@ -12,7 +12,7 @@ namespace Install
         public About()
         {
             Label lblName = new Label { Text = Program.FormText, Font = new Font("Verdana", 9.75F, FontStyle.Bold), Location = new Point(20, 20), Size = new Size(300, 22) };
-            Label lblVersion = new Label { Text = "Version " + Application.ProductVersion, Location = new Point(20, 50), Size = new Size(300, 20) };
+            Label lblVersion = new Label { Text = "Version " + typeof(Program).Assembly.GetName().Version, Location = new Point(20, 50), Size = new Size(300, 20) };
             Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(230, 85), Size = new Size(90, 27) };
             this.Controls.AddRange(new Control[] { lblName, lblVersion, btnOK });
             this.AcceptButton = btnOK;

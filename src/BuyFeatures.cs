@@ -22,8 +22,10 @@ namespace Install
             txtKey = new TextBox { Name = "txtKey", Location = new Point(110, 100), Size = new Size(310, 20) };
             Button btnActivate = new Button { Text = "Activate", Location = new Point(320, 135), Size = new Size(100, 27) };
             btnActivate.Click += new EventHandler(this.btnActivate_Click);
-            this.Controls.AddRange(new Control[] { lblBuy, btnBuy, lblKey, txtKey, btnActivate });
+            Button btnClose = new Button { Text = "Close", DialogResult = DialogResult.Cancel, Location = new Point(214, 135), Size = new Size(100, 27) };
+            this.Controls.AddRange(new Control[] { lblBuy, btnBuy, lblKey, txtKey, btnActivate, btnClose });
             this.AcceptButton = btnActivate;
+            this.CancelButton = btnClose;
             this.ClientSize = new Size(440, 175);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
