@@ -72,7 +72,7 @@ namespace Install.Tests
             string text = File.ReadAllText(file);
             Assert.Equal(4, text.Split(new[] { "BEGIN:VCARD" }, System.StringSplitOptions.None).Length - 1);
             Assert.Equal(4, text.Split(new[] { "VERSION:3.0" }, System.StringSplitOptions.None).Length - 1);
-            Assert.Contains("ORG:Stone Works;Sales", text);
+            Assert.Contains("ORG:Stone Works\\, Inc.;Sales", text);
         }
     }
 }

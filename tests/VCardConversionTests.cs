@@ -22,9 +22,9 @@ namespace Install.Tests
             Assert.Equal(5, lines.Length);
             Assert.Equal("GivenName,SurName,DisplayName,Email1,HomeCity,HomeCountry,HomePostalCode,HomeState,HomeStreet,MobileNumber,CompanyName,DepartmentName,WorkCity,WorkCountry,WorkPostalCode,WorkState,WorkStreet", lines[0]);
             Assert.Contains("Ann,Lee,Ann Lee,ann@example.com,Springfield,USA,62701,IL,1 Main St,+1 555 0100,,,,,,,", lines);
-            Assert.Contains("Bob,Stone,Bob Stone,bob@example.com,,,,,,,Stone Works,Sales,,,,,", lines);
+            Assert.Contains("Bob,Stone,Bob Stone,bob@example.com,,,,,,,\"Stone Works, Inc.\",Sales,,,,,", lines);
             Assert.Contains("Cara,Diaz,Cara Diaz,cara@example.com,,,,,,+1 555 0102,,,Ogden,USA,84401,UT,9 Elm Rd", lines);
-            Assert.Contains("Dan,Fox,Dan Fox,dan@example.com,,,,,,+1 555 0104,,,,,,,", lines);
+            Assert.Contains("Dan\u00e9,Fox,Dan Fox,dan@example.com,,,,,,+1 555 0104,,,,,,,", lines);
         }
 
         [Fact]
