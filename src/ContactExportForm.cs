@@ -128,12 +128,13 @@ namespace Install
             this.SuspendLayout();
             RadioButton[] options = { rdCsv, rdExcel, rdVcfCsv, rdVcfMsg, rdVcfNsf, rdNsfVcf };
             string[] texts = { "CSV to vCard", "Excel to vCard", "vCard to CSV", "vCard to MSG", "vCard to NSF", "NSF to vCard" };
+            string[] names = { "rdCsv", "rdExcel", "rdVcfCsv", "rdVcfMsg", "rdVcfNsf", "rdNsfVcf" };
             for (int i = 0; i < options.Length; i++)
             {
                 options[i].AutoSize = true;
                 options[i].Font = new Font("Verdana", 8.25F, FontStyle.Bold);
                 options[i].Location = new Point(20, 20 + i * 28);
-                options[i].Name = "rd" + i;
+                options[i].Name = names[i];
                 options[i].Text = texts[i];
                 this.Controls.Add(options[i]);
             }

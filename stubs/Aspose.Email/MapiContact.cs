@@ -73,11 +73,6 @@ namespace Aspose.Email.Mapi
         /// </summary>
         public void Save(string path, ContactSaveFormat format)
         {
-            if (format != ContactSaveFormat.VCard)
-            {
-                Save(path);
-                return;
-            }
             StringBuilder sb = new StringBuilder();
             sb.Append("BEGIN:VCARD\r\nVERSION:2.1\r\n");
             AddLine(sb, "N", NameInfo.Surname, NameInfo.GivenName, NameInfo.MiddleName, NameInfo.DisplayNamePrefix, null);

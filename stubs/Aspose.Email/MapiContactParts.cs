@@ -12,7 +12,7 @@ namespace Aspose.Email
 
 namespace Aspose.Email.Mapi
 {
-    public enum ContactSaveFormat { VCard, Msg }
+    public enum ContactSaveFormat { VCard }
 
     public enum MapiContactGender { Unspecified, Female, Male }
 
