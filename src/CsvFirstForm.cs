@@ -277,9 +277,8 @@ namespace Install
 
                     csvReader.SetDelimiters(new string[] { "," });
 
-                    // Quotes are not treated as enclosures, so a quoted value that contains a
-                    // comma splits into extra fields.
-                    csvReader.HasFieldsEnclosedInQuotes = false;
+                    // Quotes are treated as enclosures, so a quoted value may contain a comma.
+                    csvReader.HasFieldsEnclosedInQuotes = true;
 
                     //Read columns from CSV file
 

@@ -15,18 +15,18 @@ namespace Install.Tests
     {
         public static readonly string[][] Rows =
         {
-            new[] { "First", "Last", "Mail", "Mobile", "City", "Born" },
-            new[] { "Ann", "Lee", "ann@example.com", "+1 555 0100", "Springfield", "1980-04-12" },
-            new[] { "Bob", "Stone", "bob@example.com", "", "Shelbyville", "" },
-            new[] { "Cara", "Diaz", "cara@example.com", "+1 555 0102", "Ogden", "" },
+            new[] { "First", "Last", "Mail", "Mobile", "Company", "City", "Born" },
+            new[] { "Ann", "Lee", "ann@example.com", "+1 555 0100", "Lee, Sons", "Springfield", "1980-04-12" },
+            new[] { "Bob", "Stone", "bob@example.com", "", "", "Shelbyville", "" },
+            new[] { "Cara", "Diaz", "cara@example.com", "+1 555 0102", "", "Ogden", "" },
         };
 
-        public static readonly string[] Fields = { "FirstName", "LastName", "EmailAddress", "MobileTelephoneNumber", "BusinessAddressCity", "Birthday" };
+        public static readonly string[] Fields = { "FirstName", "LastName", "EmailAddress", "MobileTelephoneNumber", "CompanyName", "BusinessAddressCity", "Birthday" };
 
         public static string WriteCsv(string dir)
         {
             string path = Path.Combine(dir, "contacts.csv");
-            File.WriteAllText(path, string.Join("\r\n", Rows.Select(r => string.Join(",", r))) + "\r\n");
+            File.WriteAllText(path, string.Join("\r\n", Rows.Select(r => string.Join(",", r.Select(v => v.Contains(",") ? "\"" + v + "\"" : v)))) + "\r\n");
             return path;
         }
 

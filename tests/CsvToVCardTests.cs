@@ -48,6 +48,7 @@ namespace Install.Tests
             Assert.Contains("TEL;CELL:+1 555 0100", ann);
             Assert.Contains("BDAY:1980-04-12", ann);
             Assert.Contains("ADR;WORK:;;;Springfield;;;", ann);
+            Assert.Contains("ORG:Lee\\, Sons", ann);
             string bob = texts.Single(t => t.Contains("N:Stone;Bob"));
             Assert.DoesNotContain("BDAY", bob);
             Assert.DoesNotContain("TEL", bob);
