@@ -603,13 +603,13 @@ namespace Install
 
                 incrDemo = 0;
 
-                // In this loop an exception from a single card is not caught per file, so it ends
-                // the whole run in the outer catch. The extra list below catches and logs per file
-                // instead.
+                // An exception from a single card is caught and logged per file, as in the extra
+                // list below, so the run goes on with the next file.
                 foreach (object o in Program.arrSelectedFilesVCards)
                 {
                     String file = (String)o;
-
+                    try
+                    {
                     // Multi-card files are added inside MultiCard and skipped here.
                     if (MultiCard(file) == true)
                         continue;
@@ -628,6 +628,8 @@ namespace Install
                             break;
                     }
                     showMESS("Processed " + count.ToString() + " v-cards");
+                    }
+                    catch (Exception ex) { try { System.IO.File.AppendAllText(Program.logFile, System.Environment.NewLine + ex.ToString()); } catch { } }
                 }
 
 
@@ -708,17 +710,17 @@ namespace Install
                     // Name fallback, for example: DisplayName "Ann Lee" with empty given name and
                     // surname gives FirstName "Ann" and LastName "Lee". A single-word name leaves
                     // LastName empty.
-                    String DisplayName = contact.NameInfo.DisplayName.Trim();
+                    String DisplayName = (contact.NameInfo.DisplayName ?? string.Empty).Trim();
                     String[] splitNames = DisplayName.Split(' ');
 
-                    String FirstName = contact.NameInfo.GivenName;
-                    if (FirstName.Trim() == string.Empty && contact.NameInfo.DisplayName.Trim() != string.Empty)
-                        FirstName = contact.NameInfo.DisplayName.Trim().Split(' ')[0];
+                    String FirstName = contact.NameInfo.GivenName ?? string.Empty;
+                    if (FirstName.Trim() == string.Empty && DisplayName != string.Empty)
+                        FirstName = splitNames[0];
 
                     docContact.ReplaceItemValue("FirstName", FirstName);
                     docContact.ReplaceItemValue("MiddleInitial", contact.NameInfo.MiddleName);
 
-                    String LastName = contact.NameInfo.Surname;
+                    String LastName = contact.NameInfo.Surname ?? string.Empty;
                     if (LastName.Trim() == string.Empty && splitNames.Length > 1)
                         LastName = splitNames[1].Trim();
 

@@ -57,14 +57,21 @@ namespace Install.Tests
         public void VCardsBecomePersonDocumentsOfANewNsf()
         {
             string dir = FormDriver.NewFolder();
-            string nsf = NsfToVCardTests.ExportNsf(Contacts.WriteVCards(dir), Path.Combine(dir, "out"));
+            string input = Contacts.WriteVCards(dir);
+            // A card with no N line, and a file that is not a vCard read before friends/dan.vcf.
+            File.WriteAllText(Path.Combine(input, "eve.vcf"), "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Eve Moss\r\nEMAIL;INTERNET:eve@example.com\r\nEND:VCARD\r\n");
+            File.WriteAllText(Path.Combine(input, "broken.vcf"), "not a card");
+            string nsf = NsfToVCardTests.ExportNsf(input, Path.Combine(dir, "out"));
 
             Domino.NotesDatabase db = new Domino.NotesSession().GetDatabase("", nsf, false);
             Domino.NotesViewNavigator nav = db.GetView("VCF Contacts").CreateViewNav(0);
             var docs = new System.Collections.Generic.List<Domino.NotesDocument>();
             for (Domino.NotesViewEntry e = nav.GetFirstDocument(); e != null; e = nav.GetNextDocument(e))
                 docs.Add(e.Document);
-            Assert.Equal(4, docs.Count);
+            Assert.Equal(5, docs.Count);
+            Assert.Single(docs, d => d.GetFirstItem("FirstName").Text == "Dan\u00e9");
+            Assert.Equal("Moss", docs.Single(d => d.GetFirstItem("FirstName").Text == "Eve").GetFirstItem("LastName").Text);
+            Assert.Contains("broken.vcf", File.ReadAllText(Program.logFile));
             Assert.All(docs, d => Assert.Equal("Person", d.GetFirstItem("Form").Text));
             Domino.NotesDocument ann = docs.Single(d => d.GetFirstItem("FirstName").Text == "Ann");
             Assert.Equal("Lee", ann.GetFirstItem("LastName").Text);
