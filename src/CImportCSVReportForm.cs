@@ -112,7 +112,7 @@ namespace Install
             else
             {
                 //Creating log files at output path
-                Program.logFile = Program.logFile.Replace("\\\\", "\\");
+                Program.logFile = Program.CollapseBackslashes(Program.logFile);
                 try
                 {
                     // WriteAllText truncates any earlier log that has the same two-character name.

@@ -98,7 +98,7 @@ namespace Install
             {
                  // Collapses doubled separators. E.g. a drive root "C:\" chosen as output gives
                  // "C:\\logFile_abc.txt", which becomes "C:\logFile_abc.txt".
-                 Program.logFile = Program.logFile.Replace("\\\\", "\\");
+                 Program.logFile = Program.CollapseBackslashes(Program.logFile);
                 try
                 {
                     // WriteAllText starts a fresh log and overwrites any earlier content at that
@@ -319,7 +319,7 @@ namespace Install
                 }
                 else
                     Folder = Program.OutputPath;
-                Folder = Folder.Replace("\\\\", "\\");
+                Folder = Program.CollapseBackslashes(Folder);
                 // Subfolders are created on demand because the output root starts empty.
                 if (!Directory.Exists(Folder))
                     Directory.CreateDirectory(Folder);

@@ -464,7 +464,7 @@ namespace Install
             {
                 // When the output folder is a drive root, "C:\" plus "\logFile_ab.txt" yields a
                 // doubled backslash. This collapses it to a single one.
-                Program.logFile = Program.logFile.Replace(@"\\", @"\");
+                Program.logFile = Program.CollapseBackslashes(Program.logFile);
                 // WriteAllText truncates any earlier log at the same path, so each run starts a
                 // fresh log.
                 try { File.WriteAllText(Program.logFile, @"START LOGS..."); }

@@ -109,7 +109,7 @@ namespace Install
 
             // Turns doubled backslashes into single ones, for the case where the chosen folder
             // already ends in a separator and the log path picks up a second one.
-            Program.logFile = Program.logFile.Replace(@"\\", @"\");
+            Program.logFile = Program.CollapseBackslashes(Program.logFile);
 
             try
             {

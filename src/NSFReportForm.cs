@@ -57,7 +57,7 @@ namespace Install
             listBox1.Size = new Size(659, 260);
             // Collapses doubled backslashes that come from joining a selected path with a
             // separator.
-            Program.logFile = Program.logFile.Replace("\\\\", "\\");
+            Program.logFile = Program.CollapseBackslashes(Program.logFile);
                 try
                 {
                     // WriteAllText starts a fresh log for each conversion. Entries from an earlier
@@ -794,7 +794,7 @@ namespace Install
                                                 // Doubled backslashes are collapsed, because
                                                 // FolderNameNC or OutputPath may already end with
                                                 // one.
-                                                foldeCreate = foldeCreate.Replace("\\\\", "\\");
+                                                foldeCreate = Program.CollapseBackslashes(foldeCreate);
                                                 if (!Directory.Exists(foldeCreate)) Directory.CreateDirectory(foldeCreate);
 
                                             }
@@ -825,7 +825,7 @@ namespace Install
                                             // turned into a path separator. The folder hierarchy
                                             // then shows up as subdirectories.
                                             file = file.Replace("/", "\\");
-                                            file = file.Replace("\\\\", "\\");
+                                            file = Program.CollapseBackslashes(file);
                                             string foldNS = Path.GetDirectoryName(file);
                                             // Created again from the final path, because the slash
                                             // conversion above can add levels that the earlier

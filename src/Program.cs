@@ -99,6 +99,14 @@ namespace Install
             return System.Text.RegularExpressions.Regex.Replace(sanFilename, @"[^0-9a-zA-Z-_ ]+", "");
         }
         /// <summary>
+        /// Collapses doubled backslashes, such as the one a drive root "C:\" gives when a
+        /// separator is added, but keeps the two that start a network path ("\\server\share").
+        /// </summary>
+        public static string CollapseBackslashes(string path)
+        {
+            return path.Substring(0, 1) + path.Substring(1).Replace("\\\\", "\\");
+        }
+        /// <summary>
         /// Set again on every Convert click from the Single radio button; the export thread reads
         /// it to choose between one combined file and one file per contact.
         /// </summary>
