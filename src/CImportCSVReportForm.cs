@@ -132,6 +132,9 @@ namespace Install
                 lnkLogs.Visible = false;
                 lnkOpen.Visible = false;
                 lnkLogs.Visible = false;
+                // "-1" disables Convert before the worker starts, so a second click cannot start a
+                // second run while this one is going.
+                showMESS("-1");
                 // The work runs off the UI thread. Every UI update from it has to go through
                 // showMESS, which marshals the call back to the UI thread.
                 TH = new Thread(START_PROCESSING);
@@ -493,8 +496,8 @@ namespace Install
 
         /// <summary>
         /// Writes every row of DT to a new CSV in the output folder. Five Guid characters keep
-        /// repeated runs from reusing a file name. "-2" is sent only if the write succeeded, so
-        /// after a failure the buttons stay disabled.
+        /// repeated runs from reusing a file name. A failed write is logged and reported, and "-2"
+        /// enables the buttons again either way.
         /// </summary>
         private void CreateCSV()
         {
@@ -516,6 +519,8 @@ namespace Install
                     File.AppendAllText(Program.logFile, Environment.NewLine + ex.ToString());
                 }
                 catch { }
+                showMESS("-2");
+                showMESS("The CSV file could not be created, please check the logs");
             }
         }
         /// <summary>

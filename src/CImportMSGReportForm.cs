@@ -124,7 +124,9 @@ namespace Install
 
 
                 // Conversion runs on a background thread so the form stays responsive. Convert is
-                // disabled only once CreateMSG posts "-1".
+                // disabled here, before the thread starts, so a quick second click cannot start a
+                // second run; "-2" enables it again.
+                btnConvert.Enabled = false;
                 TH = new Thread(START);
                 TH.Start();
                 

@@ -479,7 +479,9 @@ namespace Install
                 lnkLogs.Visible = false;
 
                 // Work runs off the UI thread so the form keeps repainting during a long
-                // conversion.
+                // conversion. Convert is disabled before the thread starts, so a quick second
+                // click cannot start a second run; "-2" enables it again.
+                btnConvert.Enabled = false;
                 TH = new Thread(START);
                 TH.Start();
             }
@@ -684,7 +686,12 @@ namespace Install
 
                 #endregion
             }
-            catch (Exception ex) { try { System.IO.File.AppendAllText(Program.logFile, System.Environment.NewLine + ex.ToString()); } catch { } }
+            catch (Exception ex)
+            {
+                try { System.IO.File.AppendAllText(Program.logFile, System.Environment.NewLine + ex.ToString()); } catch { }
+                // Convert was disabled on click; a run that fails before "-2" enables it again.
+                try { this.Invoke(new MethodInvoker(() => btnConvert.Enabled = true)); } catch { }
+            }
         }
 
 

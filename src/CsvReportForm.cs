@@ -145,6 +145,8 @@ namespace Install
             sbSingle.Clear();
             listBox1.Size = new Size(670, 260);
 
+            // Convert stays disabled until "-1" marks the end of the export.
+            btnConvert.Enabled = false;
             // TH starts only START, which starts the real worker and returns almost at once.
             // Aborting TH later therefore does not stop the export itself.
             TH = new Thread(START);
@@ -443,6 +445,7 @@ namespace Install
                     lblMess.Text = "Processing...please wait...";
                 else if (MESS == "-1")
                 {
+                    btnConvert.Enabled = true;
                     listBox1.Size = new Size(670, 208);
                     lnkLogs.Visible = true;
                     lnkOpen.Visible = true;
@@ -1322,6 +1325,8 @@ namespace Install
                     File.AppendAllText(Program.logFile, System.Environment.NewLine + excp.ToString());
                 }
                 catch { }
+                // Enables Convert again and shows the log link after a failed export too.
+                showMESS("-1");
             }
 
         }

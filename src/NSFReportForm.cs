@@ -83,7 +83,8 @@ namespace Install
             if (rdVersion3.Checked) Program.vcfVersion = "3.0";
 
             // Conversion runs on a separate thread so the form stays responsive. TH is kept so
-            // Cancel can abort it.
+            // Cancel can abort it. Convert stays disabled until "-1" marks the end of the run.
+            btnConvert.Enabled = false;
             TH = new Thread(START);
             TH.Start(); 
         }
@@ -1027,6 +1028,7 @@ namespace Install
                 else if (MESS == "-1")
                 {
                     lblMess.Text = "All Files Processed";
+                    btnConvert.Enabled = true;
                     // The list is shortened to make room for the two links shown under it.
                     listBox1.Size = new Size(659, 228);
                     lnkLogs.Visible = true;
