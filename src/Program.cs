@@ -167,10 +167,9 @@ namespace Install
                 Program.objContactExportForm = new ContactExportForm();
                 Program.objCImportSecondForm = new CImportSecondForm();
 
-                // The form that runs here is a second new instance, not the one stored in
-                // objReportForm, so code that reaches objReportForm is working with a different
-                // window.
-                Application.Run(new CsvReportForm());
+                // The form that runs here is the one stored in objReportForm, so the steps that
+                // show objReportForm again reach this same window.
+                Application.Run(objEditEventForm);
             }
             catch (Exception excp)
             {

@@ -460,14 +460,11 @@ namespace Install
             // Decimal keeps the division exact enough for one decimal place and cannot overflow
             // for any Int64 input.
             decimal number = (decimal)bytes;
-            // The quotient is rounded before the test, so a value switches unit once it passes
-            // half of the next unit. For example, 600 bytes gives 0.586, which rounds to 1, so it
-            // shows as "0.6 KB". Decimal Math.Round rounds halves to even, so exactly 512 gives
-            // 0.5, which rounds to 0, and it stays "512.0 Bytes". The same rule means a value
-            // above 512 PB divides a sixth time, and the index then runs past the end of suffixes.
-            // Negative and zero inputs never enter the loop and print in bytes, such as "0.0
-            // Bytes".
-            while (Math.Round(number / 1024) >= 1)
+            // A value switches unit once it reaches a whole next unit, so 600 bytes stays "600.0
+            // Bytes" and 1536 bytes gives "1.5 KB". It stops at PB, the last suffix, so larger
+            // values show as many PB. Negative and zero inputs never enter the loop and print in
+            // bytes, such as "0.0 Bytes".
+            while (number / 1024 >= 1 && counter < suffixes.Length - 1)
             {
                 number = number / 1024;
                 counter++;

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +27,31 @@ namespace Install.Tests
                 Assert.True(form.Visible, type.Name);
                 form.Dispose();
             }
+        }
+
+        [Fact]
+        public void TheStartRunsTheReportFormThatLaterStepsShow()
+        {
+            bool shown = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                shown = Program.objReportForm.Visible;
+                foreach (CsvReportForm form in Application.OpenForms.OfType<CsvReportForm>().ToList())
+                    form.Close();
+            };
+            timer.Start();
+            typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Assert.True(shown);
+        }
+
+        [Fact]
+        public void FileSizesChangeUnitAtAWholeUnitAndStopAtPetabytes()
+        {
+            Assert.Equal(string.Format("{0:n1} Bytes", 600m), FileSizeFormatter.FormatSize(600));
+            Assert.Equal(string.Format("{0:n1} KB", 1.5m), FileSizeFormatter.FormatSize(1536));
+            Assert.EndsWith(" PB", FileSizeFormatter.FormatSize(long.MaxValue));
         }
 
         [Fact]
