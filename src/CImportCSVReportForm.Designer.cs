@@ -97,7 +97,6 @@ namespace Install
             this.lnkOpen.Text = "Click here to open output location to view file exported";
             this.lnkOpen.Visible = false;
             this.lnkOpen.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkOpen_LinkClicked);
-            this.lnkOpen.Click += new System.EventHandler(this.lnkOpen_Click);
             // 
             // lnkLogs
             // 

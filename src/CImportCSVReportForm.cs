@@ -34,8 +34,8 @@ namespace Install
         /// </summary>
         Thread TH = null;
         /// <summary>
-        /// Holds one row per exported contact. Its columns are created once, from arrColumns,
-        /// before any row is added.
+        /// Holds one row per exported contact. Before any row is added, each run adds the columns
+        /// of arrColumns that it does not have yet.
         /// </summary>
         DataTable DT = new DataTable();
         /// <summary>
@@ -469,8 +469,7 @@ namespace Install
         }
 
         /// <summary>
-        /// Both LinkClicked and Click are wired to this link, so one click can open the folder
-        /// twice.
+        /// Only LinkClicked is wired to this link, so one click opens the folder once.
         /// </summary>
         private void lnkOpen_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
@@ -533,8 +532,8 @@ namespace Install
         {
             try
             {
-                // Clear removes rows but keeps the columns. Columns are only added when the table
-                // has none, so the columns from the first run are kept for later runs.
+                // Clear removes rows but keeps the columns. Columns that a later run finds are
+                // added to them, so the columns from earlier runs are kept as well.
                 DT.Clear();
                 incr_demo = 0;
 
@@ -554,9 +553,9 @@ namespace Install
                 }
 
                 //create data tables
-                if (DT.Columns.Count == 0)
+                foreach (string str1 in arrColumns)
                 {
-                    foreach (string str1 in arrColumns)
+                    if (!DT.Columns.Contains(str1))
                         DT.Columns.Add(str1);
                 }
 

@@ -135,9 +135,10 @@ namespace Install
 
         /// <summary>
         /// Splits a file on every "BEGIN:VCARD" marker and converts each piece as its own contact.
-        /// Returns true only when the file held more than one piece and they were processed here;
-        /// false (one piece, or a read or split failure, which is logged) tells the caller to
-        /// convert the whole file as a single card.
+        /// A piece that fails is logged and the next one is converted. Returns true only when the
+        /// file held more than one piece and they were processed here; false (one piece, or a read
+        /// or split failure, which is logged) tells the caller to convert the whole file as a
+        /// single card.
         /// </summary>
         private bool MultiCard(string fileName, string outDir)
         {
@@ -167,7 +168,15 @@ namespace Install
                         string newFile = tempFolder + "\\" + index.ToString() + ".vcf";
                         System.IO.File.WriteAllText(newFile, text + strCard);
                         //process the card
-                        AddCard(newFile, outDir);
+                        try
+                        {
+                            AddCard(newFile, outDir);
+                        }
+                        catch (Exception ex)
+                        {
+                            try { System.IO.File.AppendAllText(Program.logFile, Environment.NewLine + ex.ToString()); }
+                            catch { }
+                        }
                         index++;
                         try
                         {
@@ -736,7 +745,6 @@ namespace Install
             this.lnkOpen.Text = "Click here to open output location to view file exported";
             this.lnkOpen.Visible = false;
             this.lnkOpen.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkOpen_LinkClicked);
-            this.lnkOpen.Click += new System.EventHandler(this.lnkOpen_Click);
             // 
             // lnkLogs
             // 

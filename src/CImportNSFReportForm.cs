@@ -158,7 +158,6 @@ namespace Install
             this.lnkOpen.Text = "Click here to open output location to view file exported";
             this.lnkOpen.Visible = false;
             this.lnkOpen.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkOpen_LinkClicked);
-            this.lnkOpen.Click += new System.EventHandler(this.lnkOpen_Click);
             // 
             // lnkLogs
             // 
@@ -489,9 +488,9 @@ namespace Install
 
 
         /// <summary>
-        /// Returns true only when the file held more than one card and they were added here. Any
-        /// read or parse failure is swallowed and returns false, which makes the caller try the
-        /// file as a single card.
+        /// Returns true only when the file held more than one card and they were added here. A card
+        /// that fails is logged and the next one is added. A read failure is swallowed and returns
+        /// false, which makes the caller try the file as a single card.
         /// </summary>
         private bool MultiCard(String fileName)
         {
@@ -523,7 +522,8 @@ namespace Install
                         // 2.vcf, ...), so each is deleted once its card has been added.
                         String tmpFile = tmp + @"\" + incr + ".vcf";
                         System.IO.File.WriteAllText(tmpFile, s + fileIn);
-                        AddCard(tmpFile);
+                        try { AddCard(tmpFile); }
+                        catch (Exception ex) { try { System.IO.File.AppendAllText(Program.logFile, System.Environment.NewLine + ex.ToString()); } catch { } }
                         incr++;
                         if (Program.isDemo)
                         {
@@ -715,8 +715,8 @@ namespace Install
                     docContact.ReplaceItemValue("FullName", contact.NameInfo.DisplayName);
 
                     // Name fallback, for example: DisplayName "Ann Lee" with empty given name and
-                    // surname gives FirstName "Ann" and LastName "Lee". A single-word name leaves
-                    // LastName empty.
+                    // surname gives FirstName "Ann" and LastName "Lee"; the last word is the last
+                    // name, so "Ann B Lee" gives "Lee" too. A single-word name leaves LastName empty.
                     String DisplayName = (contact.NameInfo.DisplayName ?? string.Empty).Trim();
                     String[] splitNames = DisplayName.Split(' ');
 
@@ -729,7 +729,7 @@ namespace Install
 
                     String LastName = contact.NameInfo.Surname ?? string.Empty;
                     if (LastName.Trim() == string.Empty && splitNames.Length > 1)
-                        LastName = splitNames[1].Trim();
+                        LastName = splitNames[splitNames.Length - 1].Trim();
 
                     docContact.ReplaceItemValue("LastName", LastName);
                 }

@@ -426,12 +426,10 @@ namespace Install
                                     Domino.NotesItem TF = doc.GetFirstItem("Form");
                                     /*** New Contact Object */
                                     MapiContact newUserAdd = new MapiContact();
-                                    // The walk of this folder ends at the first document with no
-                                    // Form item, or one whose form is not "person". Documents
-                                    // after it in the view are not read.
-                                    if (TF == null) break;
-                                    if (TF.Text.ToLower().Trim() == "person" && TF != null) found = true;
-                                    else break;
+                                    // A document with no Form item, or one whose form is not
+                                    // "person" (a group, say), is skipped, and the walk goes on
+                                    // with the next document in the view.
+                                    found = TF != null && TF.Text.ToLower().Trim() == "person";
                                     if (found)
                                     {
                                         // This tracks whether FullName supplied the display name,
@@ -948,8 +946,15 @@ namespace Install
 
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            // A folder that cannot be read, such as one with no view of that
+                            // name, is logged and the next folder is read.
+                            try
+                            {
+                                System.IO.File.AppendAllText(Program.logFile, Environment.NewLine + ex.ToString());
+                            }
+                            catch { }
                         }
                     }
 

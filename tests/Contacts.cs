@@ -63,8 +63,9 @@ namespace Install.Tests
         }
 
         /// <summary>
-        /// vCards in a folder: a file of two 2.1 cards, a file of one 3.0 card, and a card in a
-        /// sub-folder whose name is quoted-printable and whose FN line is folded.
+        /// vCards in a folder: a file of two 2.1 cards with a malformed one between them, a file of
+        /// one 3.0 card, and a card in a sub-folder whose name is quoted-printable and whose FN
+        /// line is folded.
         /// </summary>
         public static string WriteVCards(string dir)
         {
@@ -72,6 +73,7 @@ namespace Install.Tests
             Directory.CreateDirectory(Path.Combine(input, "friends"));
             File.WriteAllText(Path.Combine(input, "two.vcf"),
                 "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Lee;Ann;;;\r\nFN:Ann Lee\r\nTEL;CELL:+1 555 0100\r\nTEL;WORK;VOICE:+1 555 0200\r\nEMAIL;INTERNET:ann@example.com\r\nADR;HOME:;;1 Main St;Springfield;IL;62701;USA\r\nEND:VCARD\r\n" +
+                "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Ray;Kim;;;\r\nBDAY:unknown\r\nEND:VCARD\r\n" +
                 "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Stone;Bob;;;\r\nFN:Bob Stone\r\nTEL;HOME;VOICE:+1 555 0300\r\nEMAIL;INTERNET:bob@example.com\r\nORG:Stone Works\\, Inc.;Sales\r\nEND:VCARD\r\n");
             File.WriteAllText(Path.Combine(input, "one.vcf"),
                 "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Diaz;Cara;;;\r\nFN:Cara Diaz\r\nTEL;TYPE=CELL:+1 555 0102\r\nEMAIL;TYPE=INTERNET:cara@example.com\r\nADR;TYPE=WORK:;;9 Elm Rd;Ogden;UT;84401;USA\r\nEND:VCARD\r\n");

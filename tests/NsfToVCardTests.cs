@@ -28,6 +28,15 @@ namespace Install.Tests
         {
             string dir = FormDriver.NewFolder();
             string nsf = ExportNsf(Contacts.WriteVCards(dir), Path.Combine(dir, "db"));
+            // A group in the folder, with a person after it.
+            Domino.NotesDatabase db = new Domino.NotesSession().GetDatabase("", nsf, false);
+            foreach (string form in new[] { "Group", "Person" })
+            {
+                Domino.NotesDocument doc = db.CreateDocument();
+                doc.ReplaceItemValue("Form", form);
+                doc.ReplaceItemValue("FullName", form == "Group" ? "Friends" : "Gus Hale");
+                doc.PutInFolder("VCF Contacts", false);
+            }
             ContactExportForm home = new ContactExportForm();
             Program.objContactExportForm = home;
             FormDriver.Field<RadioButton>(home, "rdNsfVcf").Checked = true;
@@ -51,7 +60,8 @@ namespace Install.Tests
         public void NsfContactsBecomeOneVCardEach()
         {
             string[] files = Export(false, false);
-            Assert.Equal(4, files.Length);
+            Assert.Equal(5, files.Length);
+            Assert.Single(files, f => Path.GetFileName(f).StartsWith("Gus Hale_"));
             Assert.All(files, f => Assert.Equal("VCF Contacts", Path.GetFileName(Path.GetDirectoryName(f))));
             string ann = File.ReadAllText(files.Single(f => Path.GetFileName(f).StartsWith("Ann Lee_")));
             Assert.Contains("VERSION:2.1", ann);
@@ -70,8 +80,8 @@ namespace Install.Tests
             string file = Export(true, true).Single();
             Assert.StartsWith("single_vcard_", Path.GetFileName(file));
             string text = File.ReadAllText(file);
-            Assert.Equal(4, text.Split(new[] { "BEGIN:VCARD" }, System.StringSplitOptions.None).Length - 1);
-            Assert.Equal(4, text.Split(new[] { "VERSION:3.0" }, System.StringSplitOptions.None).Length - 1);
+            Assert.Equal(5, text.Split(new[] { "BEGIN:VCARD" }, System.StringSplitOptions.None).Length - 1);
+            Assert.Equal(5, text.Split(new[] { "VERSION:3.0" }, System.StringSplitOptions.None).Length - 1);
             Assert.Contains("ORG:Stone Works\\, Inc.;Sales", text);
         }
     }

@@ -11,14 +11,29 @@ namespace Install.Tests
         public void VCardsBecomeOneCsvRowEach()
         {
             string dir = FormDriver.NewFolder();
-            CImportCSVReportForm report = Contacts.SelectVCards<CImportCSVReportForm>(Contacts.WriteVCards(dir), "csv");
+            string input = Contacts.WriteVCards(dir);
+            CImportCSVReportForm report = Contacts.SelectVCards<CImportCSVReportForm>(input, "csv");
             Program.OutputPath = Path.Combine(dir, "out");
             Directory.CreateDirectory(Program.OutputPath);
+            Button convert = FormDriver.Field<Button>(report, "btnConvert");
+            convert.Enabled = true;
+            FormDriver.Click(report, "btnConvert_Click");
+            Assert.False(convert.Enabled);
+            FormDriver.PumpUntil(() => FormDriver.Field<TextBox>(report, "lblMess").Text == "All Files Processed");
+            Assert.True(convert.Enabled);
+            string first = Directory.GetFiles(Program.OutputPath, "CSV_File_*.csv").Single();
+
+            // Converting again after a card gained a title adds a Title column.
+            string cara = Path.Combine(input, "one.vcf");
+            File.WriteAllText(cara, File.ReadAllText(cara).Replace("END:VCARD", "TITLE:Engineer\r\nEND:VCARD"));
             FormDriver.Click(report, "btnConvert_Click");
             FormDriver.PumpUntil(() => FormDriver.Field<TextBox>(report, "lblMess").Text == "All Files Processed");
             report.Dispose();
+            string[] again = File.ReadAllLines(Directory.GetFiles(Program.OutputPath, "CSV_File_*.csv").Single(f => f != first));
+            Assert.EndsWith(",Title", again[0]);
+            Assert.Contains("Cara,Diaz,Cara Diaz,cara@example.com,,,,,,+1 555 0102,,,Ogden,USA,84401,UT,9 Elm Rd,Engineer", again);
 
-            string[] lines = File.ReadAllLines(Directory.GetFiles(Program.OutputPath, "CSV_File_*.csv").Single());
+            string[] lines = File.ReadAllLines(first);
             Assert.Equal(5, lines.Length);
             Assert.Equal("GivenName,SurName,DisplayName,Email1,HomeCity,HomeCountry,HomePostalCode,HomeState,HomeStreet,MobileNumber,CompanyName,DepartmentName,WorkCity,WorkCountry,WorkPostalCode,WorkState,WorkStreet", lines[0]);
             Assert.Contains("Ann,Lee,Ann Lee,ann@example.com,Springfield,USA,62701,IL,1 Main St,+1 555 0100,,,,,,,", lines);
@@ -59,7 +74,7 @@ namespace Install.Tests
             string dir = FormDriver.NewFolder();
             string input = Contacts.WriteVCards(dir);
             // A card with no N line, and a file that is not a vCard read before friends/dan.vcf.
-            File.WriteAllText(Path.Combine(input, "eve.vcf"), "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Eve Moss\r\nEMAIL;INTERNET:eve@example.com\r\nEND:VCARD\r\n");
+            File.WriteAllText(Path.Combine(input, "eve.vcf"), "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Eve Jo Moss\r\nEMAIL;INTERNET:eve@example.com\r\nEND:VCARD\r\n");
             File.WriteAllText(Path.Combine(input, "broken.vcf"), "not a card");
             string nsf = NsfToVCardTests.ExportNsf(input, Path.Combine(dir, "out"));
 
