@@ -43,6 +43,8 @@ namespace Install.Tests
             };
             timer.Start();
             typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            foreach (Form form in new Form[] { Program.objExcelReportForm, Program.objCsvSecondForm, Program.objExcelSecondForm, Program.objContactExportForm, Program.objCImportSecondForm })
+                form.Dispose();
             Assert.True(shown);
         }
 
